@@ -1,0 +1,23 @@
+using UnityEngine;
+using GoogleMobileAds.Api;
+using Xunit;
+
+// The engine's state (PlayerPrefs, ads, billing) is static, so tests run one at a time.
+[assembly: CollectionBehavior (DisableTestParallelization = true)]
+
+/// <summary>
+/// Each test starts on a new device: nothing saved, no banner on the screen, nothing bought, and the
+/// example's scene built anew.
+/// </summary>
+public abstract class GameTest {
+
+	protected Scene scene;
+
+	protected GameTest () {
+		PlayerPrefs.DeleteAll ();
+		BannerView.shown.Clear ();
+		Prime31.IAP.paymentAccepted = false;
+		Prime31.IAP.androidPurchasedItems.Clear ();
+		scene = new Scene ();
+	}
+}
