@@ -45,7 +45,7 @@ public class Scene {
 		core.soundManager = soundManager;
 		core.timer = timer;
 
-		foreach (string key in new [] { "best", "new_ball", "words" }) {
+		foreach (string key in new [] { "best", "rate_us", "words" }) {
 			GameObject label = Add ("Label " + key);
 			labels.Add (label.AddComponent<Text> ());
 			CustomLocalizedField field = label.AddComponent<CustomLocalizedField> ();

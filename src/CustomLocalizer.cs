@@ -45,8 +45,8 @@ public class CustomLocalizer : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Any locale not matched below falls back to EN. For example "pt-BR" gives PT_BR, "pt-PT"
-	/// gives PT and "de-DE" gives EN.
+	/// Any locale not matched below falls back to EN. For example "pt-BR" and "pt_BR" give PT_BR,
+	/// "pt-PT" gives PT and "de-DE" gives EN.
 	/// </summary>
 	public void Init(string locale) {
 		Language lang = Language.EN;
@@ -62,9 +62,8 @@ public class CustomLocalizer : MonoBehaviour {
 			lang = Language.CN;
 		}
 		if (language == "pt") {
-			// Only the exact string "pt-BR" selects PT_BR. "pt_BR", which is how Java's
-			// Locale.toString writes it, falls through to PT.
-			lang = locale == "pt-BR" ? Language.PT_BR : Language.PT;
+			// "pt-BR", or "pt_BR" as Java's Locale.toString writes it, selects PT_BR.
+			lang = locale.Replace ('_', '-') == "pt-BR" ? Language.PT_BR : Language.PT;
 		}
 
 		currentLang = lang;

@@ -91,6 +91,43 @@ namespace UnityEngine
 		}
 	}
 
+	/// <summary>
+	/// A Java object of the device stand-in, its methods called by name.
+	/// </summary>
+	public class AndroidJavaObject
+	{
+		private object instance;
+
+		internal AndroidJavaObject (object instance) { this.instance = instance; }
+
+		public T Call<T> (string methodName, params object[] args)
+		{
+			return Wrap<T> (instance.GetType ().GetMethod (methodName).Invoke (instance, args));
+		}
+
+		internal static T Wrap<T> (object value)
+		{
+			if (typeof (T) == typeof (AndroidJavaObject)) {
+				return value == null ? default : (T)(object)new AndroidJavaObject (value);
+			}
+			return (T)value;
+		}
+	}
+
+	public class AndroidJavaClass : AndroidJavaObject
+	{
+		private Type type;
+
+		public AndroidJavaClass (string className) : base (null) { type = AndroidDevice.Device.classes [className]; }
+
+		public T GetStatic<T> (string fieldName) { return Wrap<T> (type.GetField (fieldName).GetValue (null)); }
+
+		public T CallStatic<T> (string methodName, params object[] args)
+		{
+			return Wrap<T> (type.GetMethod (methodName).Invoke (null, args));
+		}
+	}
+
 	public class Font : Object { }
 
 	public class AudioClip : Object { }

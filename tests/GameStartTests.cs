@@ -12,7 +12,7 @@ public class GameStartTests : GameTest {
 
 		scene.Start ();
 
-		Assert.Equal (new [] { "BEST", "NEW BALL", "WORDS" }, scene.labels.ConvertAll (l => l.text));
+		Assert.Equal (new [] { "BEST", "RATE US", "WORDS" }, scene.labels.ConvertAll (l => l.text));
 		Assert.True (scene.soundManager.soundButtonLine.activeSelf);
 		Assert.Equal (scene.soundManager.disabledColor, scene.soundButton.color);
 		Assert.Equal (1, bannersLoaded);

@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 using GoogleMobileAds.Api;
 using Xunit;
@@ -6,14 +7,16 @@ using Xunit;
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
 /// <summary>
-/// Each test starts on a new device: nothing saved, no banner on the screen, nothing bought, and the
-/// example's scene built anew.
+/// Each test starts on a new device: no LANG, no app installed, nothing saved, no banner on the
+/// screen, nothing bought, and the example's scene built anew.
 /// </summary>
 public abstract class GameTest {
 
 	protected Scene scene;
 
 	protected GameTest () {
+		Environment.SetEnvironmentVariable ("LANG", null);
+		AndroidDevice.Device.installedPackages.Clear ();
 		PlayerPrefs.DeleteAll ();
 		BannerView.shown.Clear ();
 		Prime31.IAP.paymentAccepted = false;
