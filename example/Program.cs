@@ -52,6 +52,11 @@ public class Program {
 		scene.soundManager.ToggleSound ();
 		PrintSound ();
 
+		Console.WriteLine ("tap: three piano keys");
+		for (int i = 0; i < 3; i++) {
+			scene.soundManager.PlayPiano (CustomSongEntry.TWINKLE_TWINKLE);
+		}
+
 		Console.WriteLine ("tap: remove ads");
 		scene.iap.Purchase (Prime31.IAP.products [0].productId);
 		Console.WriteLine ("tap: restore purchases");

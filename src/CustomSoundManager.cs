@@ -44,7 +44,11 @@ public class CustomSoundManager : MonoBehaviour {
 		pianoStep = 0;
 	}
 	
-	private void PlayPiano(CustomSongEntry songId) {
+	public void PlayPiano(CustomSongEntry songId) {
+		if (!soundEnabled) {
+			return;
+		}
+		
 		// A song shorter than the current step restarts from its first note, since pianoStep is
 		// shared between songs.
 		if (pianoStep >= songs [(int)songId].Length) {

@@ -19,6 +19,8 @@ public abstract class GameTest {
 		AndroidDevice.Device.installedPackages.Clear ();
 		PlayerPrefs.DeleteAll ();
 		BannerView.shown.Clear ();
+		Prime31.IAP.publicKey = null;
+		Prime31.IAP.products.Clear ();
 		Prime31.IAP.paymentAccepted = false;
 		Prime31.IAP.androidPurchasedItems.Clear ();
 		scene = new Scene ();
