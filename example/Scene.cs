@@ -9,7 +9,7 @@ using UnityEngine.UI;
 /// </summary>
 public class Scene {
 
-	public List<GameObject> objects = new List<GameObject> ();
+	private List<GameObject> objects = new List<GameObject> ();
 	public GameObject game;
 	public GameScript core;
 	public CustomIAP iap;
