@@ -19,21 +19,16 @@ namespace GoogleMobileAds.Api
 
 	public enum AdPosition { Bottom }
 
+	/// <summary>
+	/// Every request fills here, so its mediation extras are not kept.
+	/// </summary>
 	public class AdRequest
 	{
-		public List<MediationExtras> mediationExtras = new List<MediationExtras> ();
-
 		public class Builder
 		{
-			private AdRequest request = new AdRequest ();
+			public Builder AddMediationExtras (MediationExtras extras) { return this; }
 
-			public Builder AddMediationExtras (MediationExtras extras)
-			{
-				request.mediationExtras.Add (extras);
-				return this;
-			}
-
-			public AdRequest Build () { return request; }
+			public AdRequest Build () { return new AdRequest (); }
 		}
 	}
 
@@ -113,8 +108,6 @@ namespace GoogleMobileAds.Api.Mediation.Vungle
 {
 	public class VungleRewardedVideoMediationExtras : MediationExtras
 	{
-		public string[] placements;
-
-		public void SetAllPlacements (string[] placements) { this.placements = placements; }
+		public void SetAllPlacements (string[] placements) { }
 	}
 }
