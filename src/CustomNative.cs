@@ -20,12 +20,12 @@ public class CustomNative {
 		AndroidJavaClass jcPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 		AndroidJavaObject joCurrentActivity = jcPlayer.GetStatic<AndroidJavaObject>("currentActivity");
 		AndroidJavaObject joPackageManager = joCurrentActivity.Call<AndroidJavaObject>("getPackageManager");
-		AndroidJavaObject sLaunchActivity = null;
+		AndroidJavaObject joLaunchIntent = null;
 		
 		//call native code
 		try {
-			sLaunchActivity = joPackageManager.Call<AndroidJavaObject>("getLaunchIntentForPackage", bundle);
-			retVal = sLaunchActivity != null;
+			joLaunchIntent = joPackageManager.Call<AndroidJavaObject>("getLaunchIntentForPackage", bundle);
+			retVal = joLaunchIntent != null;
 		} catch {/* do nothing */}
 		#endif
 		
