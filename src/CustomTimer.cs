@@ -26,14 +26,14 @@ public class CustomTimer : MonoBehaviour
 	/// </summary>
 	private int tick = 60;
 	private int TICKS_PER_UPDATE = 60;
-	private DateTime unbiasedTimerEndTimestamp;
+	private DateTime endTimestamp;
 
 	public bool Ready() { return ready; }
 
 	public void Reset(int seconds) {
 		// Local time is stored, so changing the device clock moves the end time.
-		unbiasedTimerEndTimestamp = DateTime.Now.AddSeconds (seconds);
-		WriteTimestamp (timerKey, unbiasedTimerEndTimestamp);
+		endTimestamp = DateTime.Now.AddSeconds (seconds);
+		WriteTimestamp (timerKey, endTimestamp);
 		tick = TICKS_PER_UPDATE;
 		// Update runs at once with tick at the threshold, so the labels refresh immediately.
 		Update ();
@@ -41,31 +41,31 @@ public class CustomTimer : MonoBehaviour
 
 	// Returns number of seconds since the timer's end time
 	public int Init() {
-		unbiasedTimerEndTimestamp = ReadTimestamp (timerKey, DateTime.Now);
-		TimeSpan diff = DateTime.Now.Subtract (unbiasedTimerEndTimestamp);
+		endTimestamp = ReadTimestamp (timerKey, DateTime.Now);
+		TimeSpan diff = DateTime.Now.Subtract (endTimestamp);
 		Update ();
 		return (int)diff.TotalSeconds;
 	}
 
 	void OnApplicationPause(bool paused) {
 		if (paused) {
-			WriteTimestamp(timerKey, unbiasedTimerEndTimestamp);
+			WriteTimestamp(timerKey, endTimestamp);
 		} else {
 			// When the app resumes, the end time is reloaded from PlayerPrefs, so edits made while
 			// paused win.
-			unbiasedTimerEndTimestamp = ReadTimestamp (timerKey, DateTime.Now);
+			endTimestamp = ReadTimestamp (timerKey, DateTime.Now);
 		}
 	}
 
 	void OnApplicationQuit() {
-		WriteTimestamp (timerKey, unbiasedTimerEndTimestamp);
+		WriteTimestamp (timerKey, endTimestamp);
 	}
 
 	void Update () {
 		if (tick == TICKS_PER_UPDATE) {
 			tick = 0;
 
-			TimeSpan diff = unbiasedTimerEndTimestamp.Subtract (DateTime.Now);
+			TimeSpan diff = endTimestamp.Subtract (DateTime.Now);
 			if (diff.TotalSeconds > 0) {
 				ready = false;
 
