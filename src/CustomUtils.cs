@@ -55,13 +55,13 @@ public class CustomUtils {
 		MobileAds.Initialize ("YOUR_ADMOB_APP_ID");
 
 		banner = new BannerView ("YOUR_BANNER_AD_UNIT_ID", AdSize.SmartBanner, AdPosition.Bottom);
-		banner.OnAdLoaded += delegate(object x, EventArgs y) {
+		banner.OnAdLoaded += delegate(object sender, EventArgs args) {
 			OnBannerLoaded();
 		};
 
 		interstitiel = new InterstitialAd ("YOUR_INTERSTITIAL_AD_UNIT_ID");
 		// After each close the next interstitial loads, so one is ready for the next Show.
-		interstitiel.OnAdClosed += delegate(object x, EventArgs y) {
+		interstitiel.OnAdClosed += delegate(object sender, EventArgs args) {
 			OnInterstitielClosed();
 			FetchInterstitiel();
 		};
@@ -69,10 +69,10 @@ public class CustomUtils {
 
 		rewardedVideo = RewardBasedVideoAd.Instance;
 		// Only OnAdRewarded grants the reward. Closing the video early just reloads it.
-		rewardedVideo.OnAdRewarded += delegate(object x, Reward y) {
+		rewardedVideo.OnAdRewarded += delegate(object sender, Reward reward) {
 			OnVideoCompleted();
 		};
-		rewardedVideo.OnAdClosed += delegate(object x, EventArgs y) {
+		rewardedVideo.OnAdClosed += delegate(object sender, EventArgs args) {
 			FetchRewardedVideo();
 		};
 		FetchRewardedVideo ();
